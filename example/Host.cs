@@ -48,7 +48,7 @@ public static class Host
 		{
 			case "click":
 				string[] tap = name.Split(' ', 2);
-				Click(tap[0], tap.Length > 1 ? tap[1] : tap[0]);
+				Engine.Frame(() => Click(tap[0], tap.Length > 1 ? tap[1] : tap[0]));
 				break;
 			case "key":
 				Engine.PressKey(Enum.Parse<KeyCode>(name, true));
@@ -60,12 +60,10 @@ public static class Host
 				Engine.Play(float.Parse(name, CultureInfo.InvariantCulture));
 				break;
 			case "hit":
-				Engine.Collide(Rider(), Other(name));
-				Engine.Frame();
+				Engine.Frame(() => Engine.Collide(Rider(), Other(name)));
 				break;
 			case "enter":
-				Engine.Trigger(Rider(), Other(name));
-				Engine.Frame();
+				Engine.Frame(() => Engine.Trigger(Rider(), Other(name)));
 				break;
 			case "on":
 				Engine.Find(name).SetActive(true);
@@ -84,8 +82,8 @@ public static class Host
 		}
 	}
 
-	// A tap: the button becomes the selected object, then the scene's active script that has the
-	// public method gets it.
+	// A tap, within a frame: the button becomes the selected object, then the scene's active script
+	// that has the public method gets it.
 	static void Click(string method, string button)
 	{
 		GameObject pressed = Engine.Find(button);
@@ -97,7 +95,6 @@ public static class Host
 		EventSystem.current.SetSelectedGameObject(pressed);
 		Engine.sceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
 			.First(s => s.enabled && s.GetType().GetMethod(method) != null).gameObject.SendMessage(method);
-		Engine.Frame();
 	}
 
 	static GameObject Rider()
@@ -211,7 +208,7 @@ public static class Host
 		menu.loading_Panel = Make("loading_Panel", null, false, typeof(Animation));
 		menu.loadingBar = Make("loadingBar", menu.loading_Panel, true, typeof(Image)).GetComponent<Image>();
 		menu.bike = (RectTransform)Make("bike", menu.loading_Panel, true, typeof(RectTransform)).transform;
-		foreach (FieldInfo level in typeof(MainMenuScript).GetFields().Where(f => f.Name.StartsWith("Level") || f.Name.StartsWith("level")))
+		foreach (FieldInfo level in typeof(MainMenuScript).GetFields().Where(f => f.Name.ToLower().StartsWith("level") && f.GetValue(menu) == null))
 			level.SetValue(menu, Make(level.Name, menu.levelScreenpanel));
 		foreach (string icon in new[] { "soundOnObj", "soundOffObj", "MusicOnObj", "MusicOffObj" })
 			Set(menu, icon, Make(icon, menu.settingPanel));
@@ -286,8 +283,11 @@ public static class Host
 		control.backcam.transform.localPosition = new Vector3(20, 15, -30);
 		Fill(control, gui.gameObject);
 		Fill(tilt, gui.gameObject);
-		Set(gui, "snowEffect", control.snowEffect.transform);
-		Set(gui, "rainEffect", control.raineffect.transform);
+		if (gamePlay)
+		{
+			Set(gui, "snowEffect", control.snowEffect.transform);
+			Set(gui, "rainEffect", control.raineffect.transform);
+		}
 		Fill(gui, gui.gameObject);
 		Hide(control, "splashEffect", "boostEffect", "startPanel", "coinEffect", "ballEffect", "magEffectObj", "BallEffectObj", "BoostEffectObj", "SetOne", "SetTwo", "SetThree",
 			"drops", "shieldEffect", "snowEffect", "raineffect");

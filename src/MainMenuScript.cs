@@ -591,8 +591,8 @@ public class MainMenuScript : MonoBehaviour
     //Level click function on which to load to next level level index 
     public void level_1()
     {
-        // clickOnce allows one level start per menu visit. It is cleared after any level tap,
-        // locked or not, and only Start sets it back to true.
+        // clickOnce allows one level start per menu visit, so a second tap cannot start another
+        // load. It is cleared only where a level starts, and only Start sets it back to true.
         if (clickOnce)
 
         {
@@ -637,8 +637,8 @@ public class MainMenuScript : MonoBehaviour
                     AdsManager.Instance.showAdmobUnity();
                 }
 
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_3()
@@ -658,8 +658,8 @@ public class MainMenuScript : MonoBehaviour
                     AdsManager.Instance.showAdmobUnity();
                 }
 
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_4()
@@ -679,8 +679,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
 
     }
@@ -700,8 +700,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
 
@@ -721,8 +721,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_7()
@@ -742,8 +742,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_8()
@@ -762,8 +762,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_9()
@@ -781,8 +781,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_10()
@@ -801,8 +801,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
 
@@ -821,8 +821,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_12()
@@ -841,8 +841,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_13()
@@ -861,8 +861,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_14()
@@ -881,8 +881,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     public void level_15()
@@ -901,8 +901,8 @@ public class MainMenuScript : MonoBehaviour
                 {
                     AdsManager.Instance.showAdmobUnity();
                 }
+                clickOnce = false;
             }
-            clickOnce = false;
         }
     }
     

@@ -557,7 +557,8 @@ namespace UnityEngine
 			if (to.activeInHierarchy) foreach (MonoBehaviour script in to.components.OfType<MonoBehaviour>().ToArray()) Send(script, message, argument);
 		}
 
-		public static void Frame()
+		/// <summary>One frame; events (taps, collisions) come after the physics step, before Update.</summary>
+		public static void Frame(Action events = null)
 		{
 			frameCount++;
 			foreach (MonoBehaviour script in Scripts().Where(s => s.awoken && !s.started))
@@ -571,6 +572,7 @@ namespace UnityEngine
 				foreach (Rigidbody body in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(b => b).ToArray())
 					body.transform.position += body.velocity * Time.deltaTime;
 			}
+			if (events != null) events();
 			foreach (MonoBehaviour script in Scripts().Where(s => s.started)) Send(script, "Update");
 			Time.time += Time.deltaTime;
 			foreach (Call call in invokes.Where(c => c.due <= Time.time).OrderBy(c => c.due).ToArray())
