@@ -263,7 +263,8 @@ public static class Host
 			Set(control, models[i], model);
 			Set(tilt, models[i], model);
 			Set(gui, new[] { "player_1", "player_2", "player_3", "D_player" }[i], model.gameObject);
-			Set(gui, new[] { "boat_1", "boat_2", "boat_3", "D_boat" }[i], Make("boat" + i, rider, false));
+			string boat = new[] { "boat_1", "boat_2", "boat_3", "D_boat" }[i];
+			Set(gui, boat, Make(boat, rider, false));
 		}
 		control.duck = Make("duck", rider);
 		control.duck.tag = "duck";

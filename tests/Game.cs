@@ -50,9 +50,11 @@ public abstract class Game : IDisposable
 	}
 
 	protected string Seen { get { return seen.ToString(); } }
+	protected string Log { get { return log.ToString(); } }
 	protected string Scene { get { return Application.loadedLevelName; } }
 	protected static GameObject Find(string name) { return Engine.Find(name); }
 	protected static bool Shown(string name) { return Engine.Find(name).activeInHierarchy; }
+	protected static string Text(string name) { return Engine.Find(name).GetComponent<UnityEngine.UI.Text>().text; }
 
 	public void Dispose()
 	{
