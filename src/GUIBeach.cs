@@ -171,7 +171,7 @@ public class GUIBeach : MonoBehaviour
                 {
                     pausePanel.SetActive(true);
                     AudioListener.volume = 0;
-                    Time.timeScale = 1f;
+                    Time.timeScale = 0f;
                     if (PlayerPrefs.GetInt("Removeads") == 0)
                     {
                         AdsManager.Instance.ShowUnityHeyzappAppLovinAdmobStartApp();
@@ -263,7 +263,7 @@ public class GUIBeach : MonoBehaviour
         IsPause = true;
         pausePanel.SetActive(true);
         AudioListener.volume = 0f;
-        Time.timeScale = 1f;
+        Time.timeScale = 0f;
         if (callAdOnce)
         {
             callAdOnce = false;

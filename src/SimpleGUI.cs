@@ -280,6 +280,7 @@ public class SimpleGUI : MonoBehaviour
 				{
 					pausePanel.SetActive (true);
 					AudioListener.volume = 0;
+					Time.timeScale = 0;
 					// This allows at most one ad per pause. The resume branch re-arms it.
 					if(callAdOnce)
 					{
@@ -361,15 +362,14 @@ public class SimpleGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Button pause keeps timeScale at 1 and shows no ad. Clearing callAdOnce holds that until
-	/// resume.
+	/// Button pause stops time and shows no ad. Clearing callAdOnce holds that until resume.
 	/// </summary>
 	public void pause_Func()
 	{
 		IsPause = true;
 		pausePanel.SetActive (true);
 		AudioListener.volume = 0;
-		Time.timeScale = 1;
+		Time.timeScale = 0;
 		if (callAdOnce) {
 			callAdOnce=false;
 		}

@@ -137,6 +137,8 @@ public class playerControl : MonoBehaviour {
         isMagnet = false;
 
         isGameStart = false;
+        // The other level scene's flags outlive it, and Update and TiltControl read both scenes'.
+        SimpleGUI.IsPause = SimpleGUI.isGameOver = SimpleGUI.isLevelclear = GUIBeach.IsPause = false;
 
         audio = GetComponent<AudioSource>();
         anim = child.GetComponent<Animator> ();
@@ -444,8 +446,7 @@ public class playerControl : MonoBehaviour {
             }
             isSlowDown = true;
             col.gameObject.SetActive(false);
-            // Slow-down holds speed at 5 for 3 s; only the beach gets its speed set back
-            // afterwards.
+            // Slow-down holds speed at 5 for 3 s, then the normal speed is set back.
             speed = 5f;
             player.transform.parent.GetComponent<hoMove>().ChangeSpeed(speed);
             Invoke("slowDowndOff", 3.0f);
@@ -459,11 +460,9 @@ public class playerControl : MonoBehaviour {
 
     void slowDowndOff()
     {
-        isShield = false;
-        if (Level_ID == 2) {
-            speed = 15f;
-            player.transform.parent.GetComponent<hoMove>().ChangeSpeed(speed);
-        }
+        isSlowDown = false;
+        speed = Level_ID == 1 ? (PlayerPrefs.GetInt ("EnvNumber") < 15 ? 45 : 50) : 15f;
+        player.transform.parent.GetComponent<hoMove>().ChangeSpeed(speed);
     }
 
     void dropsOn()
