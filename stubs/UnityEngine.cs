@@ -40,8 +40,9 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			bool wasActive = active;
 			active = value;
-			if (activeInHierarchy) Engine.Awaken(transform);
+			if (!wasActive && activeInHierarchy) Engine.Awaken(transform);
 		}
 
 		public T GetComponent<T>()
