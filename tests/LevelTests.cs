@@ -268,7 +268,7 @@ public class LevelTests : Game
 	{
 		Ride(1);
 		Do("wait 20.1", "on thrower", "wait 2.1");
-		Assert.False(Shown("splashEffect") && Find("thrower").GetComponent<ThrowSimulation>().splashEffect.activeSelf);
+		Assert.False(Find("thrower").GetComponent<ThrowSimulation>().splashEffect.activeSelf);
 		Do("wait 0.1");
 		Assert.True(Find("thrower").GetComponent<ThrowSimulation>().splashEffect.activeSelf);
 		Assert.Contains("sound: deathSound", Seen);
