@@ -390,7 +390,7 @@ public class MainMenuScript : MonoBehaviour
                 if (isQuit)
                 {
                     // quitAD limits the quit prompt to one ad per opening. It is re-armed when the
-                    // prompt is closed with the back key.
+                    // prompt is closed, with the back key or with No.
                     if (quitAD)
                     {
                         quitAD = false;
@@ -470,7 +470,7 @@ public class MainMenuScript : MonoBehaviour
         isMainMenu = true;
         isLevelSelect = false;
         isQuit = false;
-        isLevelSelect = false;
+        isSetting = false;
         MenuPanel.SetActive(true);
 
         quitPanel.SetActive(false);
@@ -536,6 +536,7 @@ public class MainMenuScript : MonoBehaviour
         playSound();
         isQuit = false;
         isMainMenu = true;
+        quitAD = true;
 
         Time.timeScale = 1;
     }
@@ -817,6 +818,7 @@ public class MainMenuScript : MonoBehaviour
                 levelname = "GamePlay";
                 playSound();
                 playAnim();
+                isLevelSelect = false;
                 if (PlayerPrefs.GetInt("Removeads") == 0)
                 {
                     AdsManager.Instance.showAdmobUnity();

@@ -130,7 +130,7 @@ public class ShopController : MonoBehaviour
 
 		totalcointext.text = string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
 
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			back_Func ();
 		}
@@ -208,6 +208,7 @@ public class ShopController : MonoBehaviour
 		SeaItems.SetActive(false);
 
 		boy_Func();
+		currentSelected = firstmale;
 
 		//coin packs false by default
 		isChest = false;

@@ -241,11 +241,12 @@ public class SimpleGUI : MonoBehaviour
 
 
 	/// <summary>
-	/// Each call moves lerp_cam one step further, up to about 50.
+	/// Each call moves lerp_cam one step further, up to 50.
 	/// </summary>
 	void counterplus()
 	{
-		counter++;
+		if (counter < 50)
+			counter++;
 		isLerp = true;
 		lerp_cam.i = counter;
 		lerp_cam.isLerp = true;
@@ -262,7 +263,8 @@ public class SimpleGUI : MonoBehaviour
 	void Update ()
 	{
 		// This schedules another call two seconds out on every frame while under 50. After the
-		// first two seconds the counter rises roughly once per frame.
+		// first two seconds the counter rises roughly once per frame, and the calls still queued
+		// at 50 leave it there.
 		if (counter < 50) {
 			Invoke ("counterplus", 2f);
 		}

@@ -15,14 +15,15 @@ public class applyForce : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// After a Player hit this pushes along world z every physics step. The first queued reset
-		/// ends the push about two seconds after the hit.
+		/// After a Player hit this pushes along world z every physics step. One reset is queued at a
+		/// time, and it ends the push two seconds after the hit.
 		/// </summary>
 		void FixedUpdate ()
 		{
 		if (isHit) {
 						rb.AddForce (0, 0, thrust, ForceMode.Force);
-			Invoke("boolFalse",2f);
+			if(!IsInvoking("boolFalse"))
+				Invoke("boolFalse",2f);
 				}
 		}
 

@@ -299,7 +299,6 @@ namespace UnityEngine
 		internal static KeyCode pressed;
 		public static bool GetKeyDown(KeyCode key) { return key == pressed; }
 		public static bool GetKeyUp(KeyCode key) { return key == pressed; }
-		public static bool GetKey(KeyCode key) { return key == pressed; }
 		public static float GetAxis(string axisName) { return axisName == "Horizontal" ? Engine.tilt : 0; }
 		public static Vector3 acceleration { get { return new Vector3(Engine.tilt, 0, 0); } }
 	}
