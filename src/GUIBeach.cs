@@ -111,7 +111,7 @@ public class GUIBeach : MonoBehaviour
         once = true;
         // Keeps the screen on during play, since input may only come from touches spread far
         // apart.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         IsPause = false;
         GameOver = false;
         isLevelclear = false;
