@@ -26,7 +26,7 @@ public class ShopController : MonoBehaviour
 
 	private int Tcoins;
 	private int price;
-	private string name;
+	private string selectedName;
 
 	public Text totalcointext;
 	public Text priceText;
@@ -70,8 +70,8 @@ public class ShopController : MonoBehaviour
 			mymusic.GetComponent<AudioSource>().Stop();
 		}
 
-		name = firstmale.name;
-		lastSelected.name = name;
+		selectedName = firstmale.name;
+		lastSelected.name = selectedName;
 
 		//coin packs false by default
 		isChest = false;
@@ -184,8 +184,8 @@ public class ShopController : MonoBehaviour
 
 		if (EventSystem.current.currentSelectedGameObject != null)
 		{
-			name = EventSystem.current.currentSelectedGameObject.name;
-			if (name == lastSelected.name)
+			selectedName = EventSystem.current.currentSelectedGameObject.name;
+			if (selectedName == lastSelected.name)
 			{
 				EventSystem.current.currentSelectedGameObject.transform.GetChild(0).gameObject.SetActive(true);
 			}
