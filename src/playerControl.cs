@@ -309,7 +309,7 @@ public class playerControl : MonoBehaviour {
 	void animOff () {
         // Ends the 1.7 s stun after a hit; doOnce is reset so the next hurdle counts again.
         player.transform.parent.GetComponent<hoMove>().Resume();
-        tempObj.SetActive(false);
+        hitHurdle.SetActive(false);
         isJump = false;
         TiltControl.playIdle = true;
 		doOnce = true;
@@ -320,7 +320,7 @@ public class playerControl : MonoBehaviour {
 		player.transform.parent.GetComponent<hoMove>().Pause();
 	}
 
-    GameObject tempObj;
+    GameObject hitHurdle;
 
     void OnCollisionEnter(Collision col)
     {
@@ -331,9 +331,9 @@ public class playerControl : MonoBehaviour {
             if (doOnce) {
                 healthCounter++;
                     duck.SetActive(false);
-                tempObj = col.transform.gameObject;
+                hitHurdle = col.transform.gameObject;
                 // Clears every freeze bit so physics can knock the hurdle away.
-                tempObj.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
+                hitHurdle.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
                 player.transform.parent.GetComponent<hoMove>().Pause();
                 isJump = true;
                     if (PlayerPrefs.GetString("SoundOn") == "True") {
@@ -352,8 +352,8 @@ public class playerControl : MonoBehaviour {
                     mainCam.GetComponent<cameraShake>().shakeDuration = 0.35f;
                 }
                 shieldEffect.SetActive(false);
-                tempObj = col.transform.gameObject;
-                tempObj.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
+                hitHurdle = col.transform.gameObject;
+                hitHurdle.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
             }
         }
 
